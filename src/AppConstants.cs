@@ -200,7 +200,7 @@ public class AppConstants :MonoBehaviour{
 	public const string TIE_4_LOCKED = "TIE_4_LOCKED";
 	public const string TIE_5_LOCKED = "TIE_5_LOCKED";
 	public const string TIE_6_LOCKED = "TIE_6_LOCKED";
-	public const string TIE_7_LOCKED = "GTIE_7_LOCKED";
+	public const string TIE_7_LOCKED = "TIE_7_LOCKED";
 	public const string TIE_8_LOCKED = "TIE_8_LOCKED";
 	public const string TIE_9_LOCKED = "TIE_9_LOCKED";
 	public const string TIE_10_LOCKED = "TIE_10_LOCKED";

@@ -221,8 +221,7 @@ public class DressupDialogScene : MonoBehaviour
 			GameManager.Instance.i_Selectedhat = pItemNumber;
 			itemObj.GetComponent<tk2dSprite> ().SetSprite (itemObj.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("hat (" + GameManager.Instance.i_Selectedhat + ")"));
 			playSparkles ();
-			// The hat branch plays the ring particles.
-			GameObject.Find ("particle_ring").GetComponent<ParticleSystem> ().Play ();
+			GameObject.Find ("particle_hat").GetComponent<ParticleSystem> ().Play ();
 		}
 
 		if (GameManager.Instance.s_DialogObjectName.Equals ("glasses")) {

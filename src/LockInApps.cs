@@ -127,9 +127,7 @@ public class LockInApps : MonoBehaviour {
 			PlayerPrefsX.SetBool("TIE_4_LOCKED", true);
 			PlayerPrefsX.SetBool("TIE_5_LOCKED", false);
 			PlayerPrefsX.SetBool("TIE_6_LOCKED", true);
-			// The key name differs from the TIE_n pattern, so a lookup of TIE_7_LOCKED will not
-			// find this value.
-			PlayerPrefsX.SetBool("GTIE_7_LOCKED", true);
+			PlayerPrefsX.SetBool("TIE_7_LOCKED", true);
 			PlayerPrefsX.SetBool("TIE_8_LOCKED", false);
 			PlayerPrefsX.SetBool("TIE_9_LOCKED", true);
 			PlayerPrefsX.SetBool("TIE_10_LOCKED", true);

@@ -14,55 +14,55 @@ public class SSTouchScript : MonoBehaviour {
 	
 	public void Buy_All() {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_ALL);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_ALL});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_ALL});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_ALL);
 	}
 	
 	public void Buy_bracelet_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_BRACELET);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_BRACELET});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_BRACELET});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_BRACELET);
 	}
 	
 	public void Buy_glasses_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_GLASSES);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_GLASSES});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_GLASSES});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_GLASSES);
 	}
 	
 	public void Buy_hat_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_HAT);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_HAT});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_HAT});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_HAT);
 	}
 	
 	public void Buy_stick_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_STICK);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_STICK});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_STICK});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_STICK);
 	}
 	
 	public void Buy_nail_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_NAIL);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_NAIL});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_NAIL});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_NAIL);
 	}
 	
 	public void Buy_ring_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_RING);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_RING});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_RING});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_RING);
 	}
 	
 	public void Buy_wing_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_WING);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_WING});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_WING});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_WING);
 	}
 	
 	public void Buy_tie_ButtonClick () {
 		GoogleIAB.purchaseProduct (AppConstants.STORE_UNLOCK_TIE);
-		GameManager.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_TIE});
+		AdsHandler.Instance.obj.Call("logFlurryEvent",new object[] {AppConstants.FLURRY_STORE_UNLOCK_TIE});
 		AdsHandler.Instance.LogEventGoogleAnalytic(AppConstants.FLURRY_STORE_UNLOCK_TIE);
 	}
 	
@@ -97,6 +97,7 @@ public class SSTouchScript : MonoBehaviour {
 	
 	void billingSupportedEvent(){
 		Debug.Log( "**** billingSupportedEvent******");
+		GoogleIAB.queryInventory (new string[] {AppConstants.STORE_UNLOCK_ALL, AppConstants.STORE_UNLOCK_BRACELET, AppConstants.STORE_UNLOCK_GLASSES, AppConstants.STORE_UNLOCK_HAT, AppConstants.STORE_UNLOCK_STICK, AppConstants.STORE_UNLOCK_NAIL, AppConstants.STORE_UNLOCK_RING, AppConstants.STORE_UNLOCK_WING, AppConstants.STORE_UNLOCK_TIE});
 	}
 
 	void billingNotSupportedEvent( string error ){

@@ -97,7 +97,7 @@ public class Utils{
 		PlayerPrefsX.SetBool("TIE_3_LOCKED",false);
 		PlayerPrefsX.SetBool("TIE_4_LOCKED",false);
 		PlayerPrefsX.SetBool("TIE_6_LOCKED",false);
-		PlayerPrefsX.SetBool("GTIE_7_LOCKED",false);
+		PlayerPrefsX.SetBool("TIE_7_LOCKED",false);
 		PlayerPrefsX.SetBool("TIE_9_LOCKED",false);
 		PlayerPrefsX.SetBool("TIE_10_LOCKED",false);
 		PlayerPrefsX.SetBool("TIE_14_LOCKED",false);

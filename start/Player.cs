@@ -150,7 +150,7 @@ public static class Player
 		string s = "show " + name + ": active, position " + t.position + ", rotation z " + F(t.rotationZ) + ", scale " + t.localScale;
 		tk2dSprite sprite = go.GetExisting<tk2dSprite>();
 		Renderer renderer = go.GetExisting<Renderer>();
-		if (sprite != null) s += ", sprite \"" + sprite.Collection.NameOf(sprite.spriteId) + "\", alpha " + F(sprite.color.a);
+		if (sprite != null) s += (sprite.spriteId < 0 ? "" : ", sprite \"" + sprite.Collection.NameOf(sprite.spriteId) + "\"") + ", alpha " + F(sprite.color.a);
 		else if (renderer != null) s += ", alpha " + string.Join(" ", renderer.materials.Select(m => F(m.color.a)));
 		tk2dTextMesh text = go.GetExisting<tk2dTextMesh>();
 		if (text != null) s += ", text \"" + text.text + "\"";
@@ -168,6 +168,6 @@ public static class Player
 
 	static string F(float v)
 	{
-		return v.ToString("0.###", Invariant);
+		return (Math.Round(v, 3) + 0.0).ToString("0.###", Invariant);
 	}
 }

@@ -28,7 +28,7 @@ public class tk2dSpriteCollectionData
 public class tk2dSprite : Component
 {
 	tk2dSpriteCollectionData collection;
-	public int spriteId;
+	public int spriteId = -1;
 	public Color color = new Color(1, 1, 1, 1);
 	public int SortingOrder;
 
