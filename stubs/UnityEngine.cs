@@ -108,12 +108,11 @@ namespace UnityEngine
 			mouseTarget = target; mouseEvent = evt; Input.mousePosition = screenPosition;
 		}
 
+		/// <summary>Starts what was added before this frame, in the order it was added.</summary>
 		static void RunStarts()
 		{
-			while (true)
+			foreach (MonoBehaviour mb in pendingStarts.Where(b => !b.dead && b.gameObject.activeInHierarchy).ToList())
 			{
-				MonoBehaviour mb = pendingStarts.FirstOrDefault(b => !b.dead && b.gameObject.activeInHierarchy);
-				if (mb == null) return;
 				pendingStarts.Remove(mb);
 				mb.started = true;
 				Invoke(mb, "Start", null);

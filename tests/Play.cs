@@ -28,7 +28,7 @@ public class Play
 	/// <summary>A first launch, on to the dress-up with character 2.</summary>
 	public Play ToDressup()
 	{
-		return Launch("wait 5.5", "send MainMenu OnPlay", "send CharacterSelection char2", "wait 2", "send SceneSelection dressup", "wait 1.2");
+		return Launch("wait 5.5", "send MainMenu OnPlay", "wait 0.5", "send CharacterSelection char2", "wait 2", "send SceneSelection dressup", "wait 1.2");
 	}
 
 	void Capture(Action a)
@@ -41,6 +41,8 @@ public class Play
 	}
 
 	public string Show(string name) { return Player.Show(name); }
+	/// <summary>The level that was loaded last.</summary>
+	public string Level() { return Since("level ").Split('\n')[0].Trim(); }
 	public string Pref(string key) { return File.ReadAllLines(Path.Combine(Save, "PlayerPrefs.txt")).FirstOrDefault(l => l.StartsWith(key + "="))?.Substring(key.Length + 1); }
 	public string Since(string marker) { int i = Output.LastIndexOf(marker); return i < 0 ? "" : Output.Substring(i); }
 	public void Clear() { Output = ""; }
