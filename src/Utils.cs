@@ -185,7 +185,7 @@ public class Utils{
 		unlockNailcolor();
 		unlockRing();
 		unlockWing();
-		
+		unlockStick();
 	}
 	
 

@@ -31,7 +31,7 @@ public class Play
 		return Launch("wait 5.5", "send MainMenu OnPlay", "wait 0.5", "send CharacterSelection char2", "wait 2", "send SceneSelection dressup", "wait 1.2");
 	}
 
-	void Capture(Action a)
+	public void Capture(Action a)
 	{
 		TextWriter old = Console.Out;
 		StringWriter sw = new StringWriter();
@@ -41,6 +41,7 @@ public class Play
 	}
 
 	public string Show(string name) { return Player.Show(name); }
+	public float Alpha(string name) { return float.Parse(System.Text.RegularExpressions.Regex.Match(Show(name), "alpha (-?[0-9.]+)").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture); }
 	/// <summary>The level that was loaded last.</summary>
 	public string Level() { return Since("level ").Split('\n')[0].Trim(); }
 	public string Pref(string key) { return File.ReadAllLines(Path.Combine(Save, "PlayerPrefs.txt")).FirstOrDefault(l => l.StartsWith(key + "="))?.Substring(key.Length + 1); }
