@@ -4,7 +4,7 @@ using Xunit;
 
 public class DressupTests
 {
-	static int Locks(string category, string prefix)
+	static int Locks(string prefix)
 	{
 		GameObject content = Engine.FindActive("Content");
 		return Enumerable.Range(0, content.transform.childCount).Select(i => content.transform.GetChild(i))
@@ -21,7 +21,7 @@ public class DressupTests
 		p.Do("send Dressup Bracelet");
 		string content = p.Show("Content");
 		Assert.Contains("children " + string.Join(", ", Enumerable.Range(1, 15).Select(i => "bracelet (" + i + ")")), content);
-		Assert.Equal(8, Locks("bracelet", "bracelet ("));
+		Assert.Equal(8, Locks("bracelet ("));
 		Assert.Contains("children lock", p.Show("bracelet (3)"));
 		Assert.DoesNotContain("children", p.Show("bracelet (2)"));
 		Assert.Equal(new Vector3(0.3f, 1.55f), Engine.FindActive("bracelet (1)").transform.localPosition);
@@ -52,7 +52,7 @@ public class DressupTests
 			p.Do("send Dressup " + c[0]);
 			Assert.Equal(15, Engine.FindActive("Content").transform.childCount);
 			Assert.Contains(c[1] + "15)", p.Show("Content"));
-			Assert.Equal(8, Locks(c[0], c[1]));
+			Assert.Equal(8, Locks(c[1]));
 		}
 		p.NoException();
 	}
