@@ -160,7 +160,7 @@ public static class Player
 		ParticleSystem particles = go.GetExisting<ParticleSystem>();
 		if (particles != null && particles.isPlaying) plays.Add("particles");
 		tk2dSpriteAnimator animator = go.GetExisting<tk2dSpriteAnimator>();
-		if (animator != null) plays.Add(animator.Playing ? "animation " + (animator.ClipName ?? "default") : "animation stopped");
+		if (animator != null) plays.Add(animator.Playing ? "animation " + (animator.ClipName ?? "default") : "animation stopped at frame " + animator.Frame);
 		if (plays.Count > 0) s += ", plays " + string.Join(" and ", plays);
 		if (t.childCount > 0) s += ", children " + string.Join(", ", Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name));
 		return s;

@@ -283,9 +283,6 @@ namespace UnityEngine
 			return !IsNull(o);
 		}
 
-		public override bool Equals(object other) { return ReferenceEquals(this, other); }
-		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 	}
 
 	public class GameObject : Object
@@ -430,12 +427,7 @@ namespace UnityEngine
 		internal Transform Root() { return parentTransform == null ? this : parentTransform.Root(); }
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool started;
 
