@@ -193,7 +193,13 @@ namespace UnityEngine
 			MethodInfo m = Method(mb.GetType(), method, arg != null);
 			if (m == null) return false;
 			ParameterInfo[] ps = m.GetParameters();
-			object[] args = ps.Length == 0 ? new object[0] : new[] { Convert(arg, ps[0].ParameterType) };
+			object[] args;
+			try { args = ps.Length == 0 ? new object[0] : new[] { Convert(arg, ps[0].ParameterType) }; }
+			catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+			{
+				Debug.LogError("SendMessage " + method + " cannot take " + arg + " on " + mb.gameObject.name);
+				return true;
+			}
 			Call(() =>
 			{
 				object result = m.Invoke(mb, args);
