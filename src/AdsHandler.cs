@@ -166,8 +166,8 @@ public class AdsHandler {
 	Function to initialize admob interstitial
 	--------------------------------------*/
 	public void InitializeAdmobInterstitial() {
-		// Replaces any earlier interstitial object, so each call discards the previous one,
-		// whether or not it was shown.
+		// Destroys any earlier interstitial object, whether or not it was shown, and makes a new one.
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(lcGPAdmobIntstl);								// Create an interstitial.
     	AdRequest request = createAdRequest();
     	interstitial.LoadAd(request);											// Load the interstitial with the request.

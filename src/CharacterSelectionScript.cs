@@ -17,10 +17,10 @@ public class CharacterSelectionScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// Handles back on Android only. GetKey, unlike GetKeyDown, is true on every frame the key
-		// is held. LoadLevel does not end this method, so HideAdmob still runs.
+		// Handles back on Android only, once per press. LoadLevel does not end this method, so
+		// HideAdmob still runs.
 		if(Application.platform == RuntimePlatform.Android){
-			if(Input.GetKey(KeyCode.Escape)){
+			if(Input.GetKeyDown(KeyCode.Escape)){
 				Destroy(GameObject.Find("in_game_sound"));
 				Application.LoadLevel(1);
 				AdsHandler.Instance.HideAdmob();

@@ -46,7 +46,7 @@ public class Drag : MonoBehaviour
 		// of the edge.
 		if(newPosition.x >= -12.18736 && newPosition.x <= -0.7123593)
 		{
-			transform.position = new Vector2(newPosition.x, transform.position.y);
+			transform.position = new Vector3(newPosition.x, transform.position.y, transform.position.z);
 		}
 		if( ActionMoveEvent != null ) {
 			ActionMoveEvent();

@@ -154,6 +154,9 @@ public class DragSpa : MonoBehaviour
                  // The blower is left on frame 1 after stopping so it shows its resting frame.
                  GameObject.Find("blower").GetComponent<tk2dSpriteAnimator>().SetFrame(1);
                }
+                else if (gameObject == GameObject.Find ("nail_scrub")) {
+                 GameObject.Find("sound_scrub").audio.Stop();
+    		}   
                 else if (gameObject == GameObject.Find ("soap")) {
                  GameObject.Find("sound_soap").audio.Stop();
 	           

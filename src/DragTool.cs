@@ -21,12 +21,13 @@ public class DragTool : MonoBehaviour
 	protected GameObject Btnclick;
 	
 	/// <summary>
-	/// Free-moving drag for wardrobe accessories; on release the last dragged position is kept for
-	/// the named item.
+	/// Free-moving drag for wardrobe accessories; on release its last position is kept for the named
+	/// item.
 	/// </summary>
 	void OnMouseDown() {
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,screenPoint.z));
 		Screen.showCursor = false;
+		GameManager.Instance.position = gameObject.transform.position;
 		
 		if( ActionDownEvent != null ) {
 			ActionDownEvent();

@@ -296,15 +296,14 @@ public class DressupScene : MonoBehaviour
 
 	/// <summary>
 	/// On Android the dialog flag is cleared every frame, so it can only stay set across a scene
-	/// load on other platforms. The Escape check uses GetKey, which stays true while held, so
-	/// LoadLevel may be called on several frames.
+	/// load on other platforms. The Escape check uses GetKeyDown, so a held key loads level 4 once.
 	/// </summary>
 	private void Update()
 	{
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			GameManager.Instance.isdialog_open = false;
-			if (Input.GetKey(KeyCode.Escape))
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				Application.LoadLevel(4);
 			}

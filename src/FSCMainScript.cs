@@ -125,6 +125,7 @@ public class FSCMainScript : MonoBehaviour {
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 			
 		var wwwForm = new WWWForm ();
 		wwwForm.AddBinaryData ("image", screenshot, "InteractiveConsole.png");

@@ -56,7 +56,7 @@ public class MainMenuScene : MonoBehaviour {
 	void Update () 
 	{
 	
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey (KeyCode.Escape)) 
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			AdsHandler.Instance.loadAndroidNative();
 			// The native alert is given a method name and an object name; exitGame below matches

@@ -17,7 +17,7 @@ public class SceneSelection : MonoBehaviour {
 	void Update () 
 	{
 		// Escape goes to level 2, the same target as back().
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey (KeyCode.Escape)) {
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel(2);
 		}
 	}

@@ -200,10 +200,10 @@ public class SpaSceneScript : MonoBehaviour
 			}
 		
 
-			// On Android the Escape key (the back button) leaves for build index 3. GetKey is
-			// held-state, so it fires on the first frame it is down.
+			// On Android the Escape key (the back button) leaves for build index 3, on the
+			// first frame the key is down only.
 			if (Application.platform == RuntimePlatform.Android) {
-					if (Input.GetKey (KeyCode.Escape)) {
+					if (Input.GetKeyDown (KeyCode.Escape)) {
 							Application.LoadLevel (3);
 					}
 			}

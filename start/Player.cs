@@ -117,7 +117,11 @@ public static class Player
 				Engine.Mouse(target, "OnMouseUp", to);
 				break;
 			case "key":
-				if (w.Length > 1 && w[1] == "escape") Engine.KeysHeld.Add(KeyCode.Escape);
+				if (w.Length < 2 || w[1] != "escape") break;
+				int held = w.Length > 2 ? Math.Max(1, (int)Math.Round(float.Parse(w[2], Invariant) * 60)) : 1;
+				Engine.KeysDown.Add(KeyCode.Escape);
+				for (int i = 1; i < held && !Engine.Quitting; i++) { Engine.KeysHeld.Add(KeyCode.Escape); Engine.Frame(); }
+				Engine.KeysHeld.Add(KeyCode.Escape);
 				break;
 			case "add":
 				Type script = typeof(Player).Assembly.GetTypes().FirstOrDefault(t => t.Name == w[2] && typeof(MonoBehaviour).IsAssignableFrom(t));

@@ -61,6 +61,11 @@ namespace GoogleMobileAds.Api
 			Engine.Log(loaded ? "admob: interstitial shown" : "admob: interstitial not loaded, not shown");
 			loaded = false;
 		}
+
+		public void Destroy()
+		{
+			Engine.Log("admob: interstitial destroyed");
+		}
 	}
 }
 

@@ -27,6 +27,8 @@ namespace UnityEngine
 		/// <summary>Raised by Reset, for the stand-ins that keep state.</summary>
 		public static event Action Resetting;
 		internal static readonly HashSet<KeyCode> KeysHeld = new HashSet<KeyCode>();
+		/// <summary>The keys pressed in this frame; GetKeyDown is true for them alone.</summary>
+		internal static readonly HashSet<KeyCode> KeysDown = new HashSet<KeyCode>();
 		internal static int LoadedLevel = -1;
 		static readonly List<MonoBehaviour> pendingStarts = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -63,7 +65,7 @@ namespace UnityEngine
 		public static void Reset(string saveFolder)
 		{
 			foreach (GameObject go in Objects.Where(o => o.transform.parent == null).ToList()) DestroyNow(go);
-			Objects.Clear(); pendingStarts.Clear(); coroutines.Clear(); destroys.Clear(); later.Clear(); KeysHeld.Clear();
+			Objects.Clear(); pendingStarts.Clear(); coroutines.Clear(); destroys.Clear(); later.Clear(); KeysHeld.Clear(); KeysDown.Clear();
 			pendingLevel = -1; LoadedLevel = -1; FrameCount = 0; Exceptions = 0; Quitting = false; mouseTarget = null;
 			SaveFolder = saveFolder;
 			Directory.CreateDirectory(saveFolder);
@@ -98,7 +100,7 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 			RunDestroys();
 			if (pendingLevel >= 0) { int n = pendingLevel; pendingLevel = -1; LoadLevel(n); }
-			KeysHeld.Clear();
+			KeysHeld.Clear(); KeysDown.Clear();
 			mouseTarget = null;
 		}
 
@@ -167,7 +169,7 @@ namespace UnityEngine
 				StopCoroutines(go);
 				return;
 			}
-			Component comp = (Component)o;
+			if (!(o is Component comp)) { o.dead = true; return; }
 			if (comp is MonoBehaviour b && comp.gameObject.activeInHierarchy) Invoke(b, "OnDisable", null);
 			comp.dead = true;
 			comp.gameObject.components.Remove(comp);
@@ -546,7 +548,7 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		public static bool GetKey(KeyCode key) { return Engine.KeysHeld.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return Engine.KeysHeld.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return Engine.KeysDown.Contains(key); }
 	}
 
 	public static class Screen
@@ -629,7 +631,7 @@ namespace UnityEngine
 	public enum TextureFormat { RGB24 }
 
 	/// <summary>A blank texture: nothing is rendered here, so reading the screen gives black pixels.</summary>
-	public class Texture2D
+	public class Texture2D : Object
 	{
 		readonly int width, height;
 

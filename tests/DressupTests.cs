@@ -102,6 +102,8 @@ public class DressupTests
 		Assert.Contains("sprite \"bracelet (1)\"", p.Show("bracelet"));
 		p.Do("key escape");
 		Assert.Equal("level 4 Spa", p.Level());
+		p.Do("key escape 0.2");
+		Assert.Equal("level 3 SceneSelection", p.Level());
 		p.NoException();
 	}
 

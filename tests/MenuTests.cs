@@ -34,6 +34,9 @@ public class MenuTests
 		Assert.Contains("android: showAlert(exitGame, MainMenu, Are you sure you want to exit ?)", p.Output);
 		Assert.Contains("analytics: session ended", p.Output);
 		Assert.False(Engine.Quitting);
+		p.Clear();
+		p.Do("key escape 0.2");
+		Assert.Single(p.Output.Split('\n'), l => l.Contains("showAlert(exitGame"));
 		p.Do("send MainMenu exitGame yes");
 		Assert.True(Engine.Quitting);
 		p.NoException();
