@@ -35,17 +35,17 @@ public class Rating : MonoBehaviour
 			"oncompletetarget",
 			base.gameObject
 		}));
-		string url = "feedback@studio.example";
-		string url2 = this.MyEscapeURL("Feeback");
-		string url3 = this.MyEscapeURL(string.Empty);
+		string email = "feedback@studio.example";
+		string subject = this.MyEscapeURL("Feeback");
+		string body = this.MyEscapeURL(string.Empty);
 		Application.OpenURL(string.Concat(new string[]
 		{
 			"mailto:",
-			url,
+			email,
 			"?subject=",
-			url2,
+			subject,
 			"&body=",
-			url3
+			body
 		}));
 	}
 

@@ -821,7 +821,7 @@ public class SpaSceneScript : MonoBehaviour
 	/// <summary>
 	/// This overload takes the tk2d animator arguments and has an empty body.
 	/// </summary>
-	void OnAnimationComplete (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	void OnAnimationComplete (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 	}
 
