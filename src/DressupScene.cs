@@ -86,27 +86,20 @@ public class DressupScene : MonoBehaviour
 			GameObject.Find("glasses").transform.position = new Vector2(0.1f, 0.4f);
 			GameObject.Find("tie").transform.position = new Vector2(GameObject.Find("tie").transform.position.x, -0.85f);
 		}
-		GameObject gameObject = GameObject.Find("bracelet");
-		this._Sbracelet = gameObject.GetComponent<tk2dSprite>();
+		this._Sbracelet = GameObject.Find("bracelet").GetComponent<tk2dSprite>();
 		this._Sbracelet.SetSprite(this._Sbracelet.Collection.GetSpriteIdByName("bracelet (" + GameManager.Instance.i_Selectedbracelet + ")"));
-		gameObject = GameObject.Find("ring");
-		this._Sring = gameObject.GetComponent<tk2dSprite>();
+		this._Sring = GameObject.Find("ring").GetComponent<tk2dSprite>();
 		this._Sring.SetSprite(this._Sring.Collection.GetSpriteIdByName("ring (" + GameManager.Instance.i_Selectedring + ")"));
-		gameObject = GameObject.Find("nail");
-		this._Snail = gameObject.GetComponent<tk2dSprite>();
+		this._Snail = GameObject.Find("nail").GetComponent<tk2dSprite>();
 		this._Snail.SetSprite(this._Snail.Collection.GetSpriteIdByName("nails (" + GameManager.Instance.i_Selectednail + ")"));
-		gameObject = GameObject.Find("glasses");
-		this._Sglasses = gameObject.GetComponent<tk2dSprite>();
+		this._Sglasses = GameObject.Find("glasses").GetComponent<tk2dSprite>();
 		this._Sglasses.SetSprite(this._Sglasses.Collection.GetSpriteIdByName("glasses (" + GameManager.Instance.i_Selectedglasses + ")"));
-		gameObject = GameObject.Find("stick");
-		this._Sstick = gameObject.GetComponent<tk2dSprite>();
+		this._Sstick = GameObject.Find("stick").GetComponent<tk2dSprite>();
 		this._Sstick.SetSprite(this._Sstick.Collection.GetSpriteIdByName("stick (" + GameManager.Instance.i_Selectedstick + ")"));
-		gameObject = GameObject.Find("tie");
-		this._Stie = gameObject.GetComponent<tk2dSprite>();
+		this._Stie = GameObject.Find("tie").GetComponent<tk2dSprite>();
 		this._Stie.SetSprite(this._Stie.Collection.GetSpriteIdByName("tie (" + GameManager.Instance.i_Selectedtie + ")"));
 		// The hat object is named "hats", not "hat"; next() looks it up by the same name.
-		gameObject = GameObject.Find("hats");
-		this._Shat = gameObject.GetComponent<tk2dSprite>();
+		this._Shat = GameObject.Find("hats").GetComponent<tk2dSprite>();
 		this._Shat.SetSprite(this._Shat.Collection.GetSpriteIdByName("hat (" + GameManager.Instance.i_Selectedhat + ")"));
 		// The GetComponent results here are discarded; only the sortingOrder lines matter. 51
 		// draws the effects above the accessories, while the wing effect uses 1 so it stays behind
@@ -279,8 +272,7 @@ public class DressupScene : MonoBehaviour
 			"loopType",
 			iTween.LoopType.pingPong
 		}));
-		gameObject = GameObject.Find("wing");
-		this._Swing = gameObject.GetComponent<tk2dSprite>();
+		this._Swing = GameObject.Find("wing").GetComponent<tk2dSprite>();
 		// Character 2 with wing selection 1 shows "wing (0)" instead of "wing (1)", so index 1
 		// maps to a different sprite for that character only.
 		if (GameManager.Instance.i_SelectedCharacter == 2 && GameManager.Instance.i_Selectedwing == 1)
@@ -551,8 +543,7 @@ public class DressupScene : MonoBehaviour
 		{
 			this.bg = 1;
 		}
-		GameObject gameObject = GameObject.Find("bg");
-		this._Sbg = gameObject.GetComponent<tk2dSprite>();
+		this._Sbg = GameObject.Find("bg").GetComponent<tk2dSprite>();
 		this._Sbg.SetSprite(this._Sbg.Collection.GetSpriteIdByName("bg (" + this.bg + ")"));
 	}
 

@@ -126,7 +126,6 @@ public class SpaSceneScript : MonoBehaviour
 			iTween.MoveTo (GameObject.Find ("tray1"), iTween.Hash ("x", -3.23f, "easeType", iTween.EaseType.easeOutBounce, "time", 1.0f, "oncomplete", "OnAnimationComplete", "oncompletetarget", this.gameObject));
 			
 			GameObject go = GameObject.Find ("water");
-			ParticleSystem particles = go.GetComponent <ParticleSystem> ();
 			// Raises the water particles above the character sprites in the render order.
 			go.renderer.sortingOrder = 29;
 			
