@@ -236,7 +236,7 @@ public class SpaSceneScript : MonoBehaviour
 			if (GameObject.Find ("tweezer").transform.position.x >= -0.4829191) {
 					if (GameObject.Find ("tweezer").transform.position.x <= 0.1170809) {
 							if (GameObject.Find ("tweezer").transform.position.y > -0.9203756) {
-									if (GameObject.Find ("tweezer").transform.position.y < -0.12037560000000003 && !isthorn2) {
+									if (GameObject.Find ("tweezer").transform.position.y < -0.1203756 && !isthorn2) {
 											GameObject.Find ("sound_cut").audio.Play ();
 				
 											GameObject.Find ("tweezer").GetComponent<tk2dSpriteAnimator> ().Play ();
