@@ -40,8 +40,8 @@ public class Drag : MonoBehaviour
 	void OnMouseDrag() {
 		GameManager.Instance.isdrag = true;
 		GameManager.Instance.isDraged = true;
-		Vector3 v2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 newPosition = Camera.main.ScreenToWorldPoint(v2) + offset;
+		Vector3 pointerScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 newPosition = Camera.main.ScreenToWorldPoint(pointerScreenPoint) + offset;
 		// A target outside the range is ignored rather than clamped, so a fast drag can stop short
 		// of the edge.
 		if(newPosition.x >= -12.18736 && newPosition.x <= -0.7123593)

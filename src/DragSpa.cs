@@ -58,8 +58,8 @@ public class DragSpa : MonoBehaviour
 	/// </summary>
 	void OnMouseDrag() {
 		
-		Vector3 v2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 newPosition = Camera.main.ScreenToWorldPoint(v2) + offset;
+		Vector3 pointerScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 newPosition = Camera.main.ScreenToWorldPoint(pointerScreenPoint) + offset;
 		GameManager.Instance.position = newPosition;
 			transform.position = newPosition;
 

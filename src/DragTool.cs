@@ -35,8 +35,8 @@ public class DragTool : MonoBehaviour
 	}
 	
 	void OnMouseDrag() {
-		Vector3 v2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 newPosition = Camera.main.ScreenToWorldPoint(v2) + offset;
+		Vector3 pointerScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 newPosition = Camera.main.ScreenToWorldPoint(pointerScreenPoint) + offset;
 		// The shared position is what OnMouseUp copies into the per-item slot, so it must be
 		// written on every drag frame.
 		GameManager.Instance.position =  newPosition;
